@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class rotatapotata : MonoBehaviour {
+
+	public float up;
+	public float right;
+	public Transform target;
+	void FixedUpdate () {
+		
+
+		// Angular velocity is built from the target's axes, not this object's.
+		rigidbody.angularVelocity = target.up*right + target.right*up;
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// This component does nothing.
+/// </summary>
+public class showbanner : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+
+	
+	}
+}

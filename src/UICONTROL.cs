@@ -4,7 +4,7 @@ public class UICONTROL : MonoBehaviour {
 	public GameObject game;
 	public GameObject menu;
 	private string moreGamesURL = "https://play.google.com/store/apps/developer?id=Example+Studio";
-	private string curGameURL = "https://play.google.com/store/apps/details?id=com.example.PoliceHelicopterPilot3D";
+	private string curGameURL = "https://play.google.com/store/apps/details?id=com.example.RaceCarflying3D";
 	public string ScreenName;
 
 

@@ -24,6 +24,7 @@ public class carou : MonoBehaviour {
 		yaw = Input.GetAxis("Vertical");
 		
 		pitch = -Input.GetAxis("Horizontal");
+		isfly = wingsanim.opened;
 	}
 	void FixedUpdate(){
 

@@ -237,6 +237,7 @@ public static class Scene {
 		ticks.preCloseScreen = window.transform;
 		ticks.nowlev = Make("NowLevel");
 		manager.AddComponent<TakeScreenshot>();
+		manager.AddComponent<whichoff>();
 		Make("Loading", tag: "Loading");
 		Label("FPS", null).AddComponent<fpsdisplay>();
 	}

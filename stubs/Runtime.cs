@@ -25,8 +25,8 @@ namespace UnityEngine {
 			pressed = new HashSet<string>();
 		}
 		internal static void Reset () {
-			Next();
-			Next();
+			down.Clear();
+			pressed.Clear();
 			axes.Clear();
 		}
 	}

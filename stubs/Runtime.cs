@@ -68,7 +68,10 @@ namespace UnityEngine {
 			loads.Clear();
 		}
 		public static void OpenURL (string url) => Debug.Log("OpenURL " + (openedURL = url));
-		public static void Quit () => Debug.Log("Quit " + (quit = true));
+		public static void Quit () {
+			quit = true;
+			Debug.Log("Quit");
+		}
 		// A blank placeholder picture.
 		public static void CaptureScreenshot (string filename) => System.IO.File.WriteAllBytes(filename, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGNgAAAAAgABSK+kcQAAAABJRU5ErkJggg=="));
 		internal static void Reset () {

@@ -52,8 +52,10 @@ namespace UnityEngine {
 			foreach (Rigidbody b in Active<Rigidbody>().Where(b => !b.isKinematic)) {
 				b.Step(Time.fixedDeltaTime);
 				Collider c = b.GetComponent<Collider>();
+				if (c == null || c.isTrigger)
+					continue;
 				foreach (Collider s in colliders)
-					if (c != null && !c.isTrigger && !s.isTrigger && s.rigidbody == null && c.Overlaps(s)) {
+					if (!s.isTrigger && s.rigidbody == null && c.Overlaps(s)) {
 						b.transform.position = b.transform.position + Vector3.up * (s.max.y - c.min.y);
 						b.velocity.y = Math.Max(0, b.velocity.y);
 					}

@@ -17,8 +17,8 @@ public class car_fly : MonoBehaviour {
 		
 			this.gameObject.name="_Car";
 				// Drag is reset to ground values every frame while not flying.
-				this.rigidbody.drag =0.02f;
-				this.rigidbody.angularDrag = 0.05f;
+				this.GetComponent<Rigidbody>().drag =0.02f;
+				this.GetComponent<Rigidbody>().angularDrag = 0.05f;
 		}
 
 		Joystick.fly = wingsanim.opened;

@@ -10,12 +10,12 @@ public class posio : MonoBehaviour {
 	void Start () {
 		if(l == true){
 			if(transform.position.x != -0.8f){
-				transform.localPosition = new Vector3(-0.8f,transform.position.y,transform.position.z);
+				transform.localPosition = new Vector3(-0.8f,transform.localPosition.y,transform.localPosition.z);
 			}
 		}
 		if(r == true){
 			if(transform.position.x != 0.8f){
-				transform.localPosition = new Vector3(0.8f,transform.position.y,transform.position.z);
+				transform.localPosition = new Vector3(0.8f,transform.localPosition.y,transform.localPosition.z);
 			}
 		}
 	

@@ -9,6 +9,6 @@ public class rotatapotata : MonoBehaviour {
 		
 
 		// Angular velocity is built from the target's axes, not this object's.
-		rigidbody.angularVelocity = target.up*right + target.right*up;
+		GetComponent<Rigidbody>().angularVelocity = target.up*right + target.right*up;
 	}
 }

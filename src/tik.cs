@@ -58,9 +58,6 @@ public	string curLevel;
 	// Update is called once per frame
 	void Update () {
 
-		// hideo is cleared before the Escape check, so the check below sees it as false unless it
-		// is set again in between.
-		hideo = false;
 		plos = los;
 		// The pre-close screen opens only once at a time, and never while an object named
 		// InterstitialWait exists.
@@ -84,7 +81,9 @@ public	string curLevel;
 	
 }
 	
-		
+		// hideo is cleared after the Escape check, so a key press that closed the pre-close window
+		// this frame does not open it again.
+		hideo = false;
 }
 	public void loadSaveData(){
 		if(PlayerPrefs.HasKey("los")){
@@ -122,8 +121,7 @@ public	string curLevel;
 		if(!isLoading){
 			isLoading = true;
 		
-			// The coroutine runs over later frames, so isLoading is cleared again in this same
-			// call and does not cover the whole load.
+			// isLoading stays set until the coroutine has finished the load.
 			StartCoroutine(loadLevelRoutine(level));
 			curLevel = level;
 			// Any other level name must parse as an int; for example "4" moves nowlev to y = 4.
@@ -132,7 +130,6 @@ public	string curLevel;
 
 			// Forces normal speed in case a pre-close slowdown was active.
 			Time.timeScale = 1;
-			isLoading = false;
 		}
 	}
 	
@@ -161,6 +158,7 @@ public	string curLevel;
 		}while(!asyncOperation.isDone);
 
 		DestroyImmediate(GameObject.FindWithTag("Loading"));
+		isLoading = false;
 	}
 	
 	public void incLos(){

@@ -14,7 +14,7 @@ public class zwaterb : MonoBehaviour {
 	public GameObject accl,fly,turbines;
 	void OnEnable(){
 		// Ducks the music while the crash screen shows; it is restored at the end of respawn.
-		mus.audio.volume = 0.2f;
+		mus.volume = 0.2f;
 		audi.PlayOneShot (booms);
 		// Respawn runs waitnext seconds after each enable. Disabling this object stops the
 		// coroutine, so respawn would not happen.

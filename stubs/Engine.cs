@@ -53,8 +53,6 @@ namespace UnityEngine {
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		public T GetComponent<T> () where T : class => gameObject.GetComponent<T>();
-		public Rigidbody rigidbody => GetComponent<Rigidbody>();
-		public AudioSource audio => GetComponent<AudioSource>();
 	}
 
 	public class MonoBehaviour : Component {

@@ -55,13 +55,13 @@ namespace UnityEngine {
 				if (c == null || c.isTrigger)
 					continue;
 				foreach (Collider s in colliders)
-					if (!s.isTrigger && s.rigidbody == null && c.Overlaps(s)) {
+					if (!s.isTrigger && s.GetComponent<Rigidbody>() == null && c.Overlaps(s)) {
 						b.transform.position = b.transform.position + Vector3.up * (s.max.y - c.min.y);
 						b.velocity.y = Math.Max(0, b.velocity.y);
 					}
 			}
 			var now = new HashSet<(Collider, Collider)>();
-			foreach (Collider c in colliders.Where(c => c.rigidbody != null))
+			foreach (Collider c in colliders.Where(c => c.GetComponent<Rigidbody>() != null))
 				foreach (Collider t in colliders.Where(t => t.isTrigger && t != c && c.Overlaps(t)))
 					if (now.Add((c, t)) && !touching.Contains((c, t))) {
 						Enter(c.gameObject, t);

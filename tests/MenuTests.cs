@@ -70,6 +70,18 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void EscapeThatClosesTheWindowBeforeTikUpdatesDoesNotReopenIt () {
+		Host.Build("send Play2 click; run 1; press escape; run 2");
+		// A manager made after the window, as a loaded level brings one, updates after it.
+		Transform window = Host.Get<tik>("Manager").preCloseScreen;
+		Object.DestroyImmediate(Host.Get("Manager"));
+		new GameObject("Manager").AddComponent<tik>().preCloseScreen = window;
+		Host.Do("press escape; run 2");
+		Assert.DoesNotContain(Engine.objects, g => g.name == "PreCloseWindow(Clone)");
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
 	public void NoWindowWhileAnInterstitialWaitsAndAStoppedGameStaysStopped () {
 		Host.Build("send Play2 click; run 1");
 		var wait = new GameObject("InterstitialWait");

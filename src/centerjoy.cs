@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The class name differs from the file name; this component does nothing.
+/// This component does nothing.
 /// </summary>
 public class centerjoy : MonoBehaviour {
 	

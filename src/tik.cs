@@ -138,9 +138,7 @@ public	string curLevel;
 		yield return null;
 		
 		float loadingTime = 0;
-		bool interstitialReq = false;
 		if(interstitialPending){
-			interstitialReq = true;
 	
 			// Waits for a pending interstitial for at most 3 seconds, counted in frame time.
 			do{

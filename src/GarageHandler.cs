@@ -27,12 +27,11 @@ public class GarageHandler : MonoBehaviour
     /// </summary>
     public void InitGarage()
     {
-        int icurcar = 1;
+        iSelectedCar = 1;
         if(PlayerPrefs.HasKey("iCurCar"))
         {
-            icurcar = PlayerPrefs.GetInt("iCurCar");
+            iSelectedCar = PlayerPrefs.GetInt("iCurCar");
         }
-        iSelectedCar = icurcar;
         UpdateCars();
         if (!IAPCross.Instance.IsConnected)
         {
@@ -85,8 +84,7 @@ public class GarageHandler : MonoBehaviour
         {
             // Expects "BtnCarN", where the single character at index 6 is the car number. A
             // non-digit throws FormatException.
-            int icar = int.Parse(sType.Substring(6,1));
-            iSelectedCar = icar;
+            iSelectedCar = int.Parse(sType.Substring(6,1));
             UpdateCars();
         }
     }

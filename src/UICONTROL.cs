@@ -61,7 +61,7 @@ public class UICONTROL : MonoBehaviour {
 	void ads2(){
 		// Ads are skipped only when the saved string is exactly "false"; a missing key gives a
 		// different value and still shows them.
-		if(@PlayerPrefs.GetString("ads") != "false"){
+		if(PlayerPrefs.GetString("ads") != "false"){
 			AdMediator.showInterstitial();
 		}
 		

@@ -32,10 +32,10 @@ public class turbines : MonoBehaviour {
 
 			}
 		}
-		l.GetComponent<ParticleSystem>().startColor = tcol;
-		r.GetComponent<ParticleSystem>().startColor = tcol;
-		lg.GetComponent<ParticleSystem>().startColor = tcol;
-		rg.GetComponent<ParticleSystem>().startColor = tcol;
+		l.startColor = tcol;
+		r.startColor = tcol;
+		lg.startColor = tcol;
+		rg.startColor = tcol;
 		// The alpha set here is only applied to the particle systems on the next frame.
 		tcol.a = col;
 		// Volume follows the fade minus nitro; Unity clamps it to the 0–1 range.

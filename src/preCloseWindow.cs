@@ -10,11 +10,11 @@ public class preCloseWindow : MonoBehaviour {
 
 	// Update is called once per frame
 	public void Update () {
-		// Back closes this window, restores the banners and resumes through tik; hideo keeps tik
-		// from reopening it on the same key press.
+		// Back closes this window, restores the banners and resumes through tik;
+		// preCloseJustClosed keeps tik from reopening it on the same key press.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			tik.hideo = true;
+			tik.preCloseJustClosed = true;
 			GameObject.Find("AdmobAdAgent").GetComponent<IAS_Manager>().ResetBackscreenBanners();
 			preclosefix.preclose = false;
 			tik.Instance.preCloseResume();

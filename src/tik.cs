@@ -2,14 +2,14 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Static fields such as los, hideo and timenow are shared by every instance and outlive scene
-/// loads.
+/// Static fields such as los, preCloseJustClosed and timeScaleNow are shared by every instance and
+/// outlive scene loads.
 /// </summary>
 public class tik : MonoBehaviour {
 
 	public int retry;
     public int test1;
-	public static bool hideo  ;
+	public static bool preCloseJustClosed  ;
 	public static bool[] ll= new bool[20];
 	public int plos;
 	public static int los;
@@ -28,7 +28,7 @@ public	string curLevel;
 	public static tik Instance;
 	
 	public bool interstitialPending;
-	public static float timenow;
+	public static float timeScaleNow;
 	public bool toma;
 
 	public int totalFails;
@@ -44,9 +44,9 @@ public	string curLevel;
 
 	
 	void Awake(){
-		hideo = false;
+		preCloseJustClosed = false;
 		// Keeps the time scale that was current when the component woke.
-		timenow = Time.timeScale ;
+		timeScaleNow = Time.timeScale ;
 		Instance = this;
 	
 }
@@ -61,12 +61,12 @@ public	string curLevel;
 		plos = los;
 		// The pre-close screen opens only once at a time, and never while an object named
 		// InterstitialWait exists.
-		if(Input.GetKeyDown(KeyCode.Escape) && !isPreClose && !GameObject.Find("InterstitialWait") && !tik.hideo){
+		if(Input.GetKeyDown(KeyCode.Escape) && !isPreClose && !GameObject.Find("InterstitialWait") && !tik.preCloseJustClosed){
 			isPreClose = true;
 			Instantiate(preCloseScreen);
 		
-			timenow = Time.timeScale;
-			if(timenow != 0){
+			timeScaleNow = Time.timeScale;
+			if(timeScaleNow != 0){
 	
 			// Time is slowed almost to a stop rather than set to zero. toma records whether the
 			// game was already paused, so resume leaves it paused.
@@ -81,9 +81,9 @@ public	string curLevel;
 	
 }
 	
-		// hideo is cleared after the Escape check, so a key press that closed the pre-close window
-		// this frame does not open it again.
-		hideo = false;
+		// preCloseJustClosed is cleared after the Escape check, so a key press that closed the
+		// pre-close window this frame does not open it again.
+		preCloseJustClosed = false;
 }
 	public void loadSaveData(){
 		if(PlayerPrefs.HasKey("los")){
